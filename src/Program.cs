@@ -2,6 +2,10 @@ using System.Collections.Generic;
 
 class Program {
     static void Main() {
+        System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+        new Converter().Run();
+        new Calculator().Run();
+
         string[] walletTypes = new string[5];
         walletTypes[0] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "闇" + ".csv";
         walletTypes[1] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "炎" + ".csv";

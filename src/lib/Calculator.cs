@@ -11,26 +11,26 @@ public class Calculator {
 
         //他モンスターセット推測に用いるスポーン濃度
         {
-            string path = System.IO.Directory.GetCurrentDirectory() + "\\" + "Actual";
+            string path = System.IO.Directory.GetCurrentDirectory() + "/" + "Actual";
             if (!System.IO.Directory.Exists(path))
                 System.IO.Directory.CreateDirectory(path);
         }
 
         //1750時点のhp
         {
-            string path = System.IO.Directory.GetCurrentDirectory() + "\\" + "Calc";
+            string path = System.IO.Directory.GetCurrentDirectory() + "/" + "Calc";
             if (!System.IO.Directory.Exists(path))
                 System.IO.Directory.CreateDirectory(path);
         }
         {
             string[] elements = { "炎", "水", "風", "光", "闇" };
             foreach (var element in elements) {
-                string path = System.IO.Directory.GetCurrentDirectory() + "\\" + "Actual" + "\\" + element + ".txt";
+                string path = System.IO.Directory.GetCurrentDirectory() + "/" + "Actual" + "/" + element + ".txt";
                 if (!System.IO.File.Exists(path)) {
                     var fs = System.IO.File.Create(path);
                     fs.Close();
                 }
-                path = System.IO.Directory.GetCurrentDirectory() + "\\" + "Calc" + "\\" + element + ".txt";
+                path = System.IO.Directory.GetCurrentDirectory() + "/" + "Calc" + "/" + element + ".txt";
                 if (!System.IO.File.Exists(path)) {
                     var fs = System.IO.File.Create(path);
                     fs.Close();
@@ -43,16 +43,16 @@ public class Calculator {
                 System.Console.WriteLine("open -> " + element);
 
                 var writers = new System.IO.StreamWriter[2];
-                string path = System.IO.Directory.GetCurrentDirectory() + "\\" + "Actual" + "\\" + element + ".txt";
+                string path = System.IO.Directory.GetCurrentDirectory() + "/" + "Actual" + "/" + element + ".txt";
                 writers[0] = new System.IO.StreamWriter(path);
-                path = System.IO.Directory.GetCurrentDirectory() + "\\" + "Calc" + "\\" + element + ".txt";
+                path = System.IO.Directory.GetCurrentDirectory() + "/" + "Calc" + "/" + element + ".txt";
                 writers[1] = new System.IO.StreamWriter(path);
 
-                path = System.IO.Directory.GetCurrentDirectory() + "\\" + element;
+                path = System.IO.Directory.GetCurrentDirectory() + "/" + element;
                 string[] files = System.IO.Directory.GetFiles(path);
                 foreach (string filePath in files) {
                     //ファイル名指定(enemyName)
-                    string filename = filePath.Split('\\').Last().Split('.')[0];
+                    string filename = filePath.Split('/').Last().Split('.')[0];
                     string str = "";
                     //sizeの最小二乗法用
                     List<Int64> sizes = new List<Int64>();

@@ -7,7 +7,7 @@ public class Converter {
         {
             string[] elements = { "炎", "水", "風", "光", "闇" };
             foreach (var element in elements) {
-                string path = System.IO.Directory.GetCurrentDirectory() + "\\" + element;
+                string path = System.IO.Directory.GetCurrentDirectory() + "/" + element;
                 if (!System.IO.Directory.Exists(path))
                     System.IO.Directory.CreateDirectory(path);
             }
@@ -15,9 +15,9 @@ public class Converter {
         {
             string[] elements = { "炎", "水", "風", "光", "闇" };
             foreach (var element in elements) {
-                string filepath = System.IO.Directory.GetCurrentDirectory() + "\\" + element + "\\";
+                string filepath = System.IO.Directory.GetCurrentDirectory() + "/" + element + "/";
                 //入力csv
-                string csvPath = System.IO.Directory.GetCurrentDirectory() + "\\" + element + ".csv";
+                string csvPath = System.IO.Directory.GetCurrentDirectory() + "/data/" + element + ".csv";
                 System.Console.WriteLine("now_open_csv : " + element + ".csv");
 
                 var reader_csv = new System.IO.StreamReader(csvPath, System.Text.Encoding.GetEncoding("Shift_JIS"));
