@@ -32,7 +32,7 @@ public class JobTests : IDisposable {
     }
 
     [Fact]
-    public void WholeProgramWritesTheAnswer() {
+    public void WholeProgramWritesTheSameAnswerEveryRun() {
         CopyExampleData();
         string[] expected = {
             "ゴースト2段【墓地】HP44000/ﾘｰﾁ5-8",
@@ -42,8 +42,10 @@ public class JobTests : IDisposable {
             "スライム亜種2段【湖】HP36000/ﾘｰﾁ2-3",
             "ハーピー3段【山】HP13000/ﾘｰﾁ4-6",
         };
-        typeof(Converter).Assembly.EntryPoint.Invoke(null, null);
-        Assert.Equal(expected, System.IO.File.ReadAllLines(work + "/answer.txt"));
+        for (int run = 0; run < 2; run++) {
+            typeof(Converter).Assembly.EntryPoint.Invoke(null, null);
+            Assert.Equal(expected, System.IO.File.ReadAllLines(work + "/answer.txt"));
+        }
     }
 
     [Fact]

@@ -8,8 +8,9 @@ public class Converter {
             string[] elements = { "炎", "水", "風", "光", "闇" };
             foreach (var element in elements) {
                 string path = System.IO.Directory.GetCurrentDirectory() + "/" + element;
-                if (!System.IO.Directory.Exists(path))
-                    System.IO.Directory.CreateDirectory(path);
+                if (System.IO.Directory.Exists(path))
+                    System.IO.Directory.Delete(path, true);
+                System.IO.Directory.CreateDirectory(path);
             }
         }
         {
