@@ -75,5 +75,9 @@ public class JobTests : IDisposable {
         Tuple<double, double> tuple = new LeastSquaresMethod().Calc(new List<Int64> { 1, 2, 3, 4 }, new List<Int64> { 5, 7, 9, 11 });
         Assert.Equal(2, tuple.Item1, 9);
         Assert.Equal(3, tuple.Item2, 9);
+        //sizeが全て同じ: 傾き0、hpの平均
+        tuple = new LeastSquaresMethod().Calc(new List<Int64> { 1800, 1800 }, new List<Int64> { 12500, 13500 });
+        Assert.Equal(0, tuple.Item1, 9);
+        Assert.Equal(13000, tuple.Item2, 9);
     }
 }

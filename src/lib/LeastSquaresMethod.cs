@@ -26,7 +26,8 @@ public class LeastSquaresMethod {
         cov = covariance(sizes, hps);
 
         //最小二乗法
-        double a = cov / (rx * rx);
+        //xが全て同じなら傾きは0(yの平均)
+        double a = rx == 0 ? 0 : cov / (rx * rx);
         double b = my - a * mx;
         //推測
         var t = new Tuple<double, double>(a, b);
