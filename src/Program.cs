@@ -6,20 +6,20 @@ class Program {
         new Converter().Run();
         new Calculator().Run();
 
-        string[] walletTypes = new string[5];
-        walletTypes[0] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "闇" + ".csv";
-        walletTypes[1] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "炎" + ".csv";
-        walletTypes[2] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "光" + ".csv";
-        walletTypes[3] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "水" + ".csv";
-        walletTypes[4] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "風" + ".csv";
+        string[] csvPaths = new string[5];
+        csvPaths[0] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "闇" + ".csv";
+        csvPaths[1] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "炎" + ".csv";
+        csvPaths[2] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "光" + ".csv";
+        csvPaths[3] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "水" + ".csv";
+        csvPaths[4] = System.IO.Directory.GetCurrentDirectory() + "/data/" + "風" + ".csv";
 
-        string[] enemies = { "闇", "炎", "光", "水", "風" };
+        string[] elements = { "闇", "炎", "光", "水", "風" };
 
         string path_ = System.IO.Directory.GetCurrentDirectory() + "/" + "answer" + ".txt";
         System.IO.StreamWriter writer_ = System.IO.File.CreateText(path_);
 
         for (int i = 0; i < 5; i++) {
-            System.IO.StreamReader reader = new System.IO.StreamReader(walletTypes[i], System.Text.Encoding.GetEncoding("Shift_JIS"));
+            System.IO.StreamReader reader = new System.IO.StreamReader(csvPaths[i], System.Text.Encoding.GetEncoding("Shift_JIS"));
             string[] lines = reader.ReadToEnd().Split('\n');
             int size = lines.Length;
             List<string[]> datas = new List<string[]>();
@@ -31,7 +31,7 @@ class Program {
                 datas.Add(sp);
             }
 
-            string path = System.IO.Directory.GetCurrentDirectory() + "/Calc/" + enemies[i] + ".txt";
+            string path = System.IO.Directory.GetCurrentDirectory() + "/Calc/" + elements[i] + ".txt";
             System.IO.StreamReader reader2 = new System.IO.StreamReader(path);
             string[] lines2 = reader2.ReadToEnd().Split('\n');
             var dic = new Dictionary<string, int>();
@@ -44,7 +44,6 @@ class Program {
                 dic.Add(datas2[0], hp_);
             }
             foreach (string[] data in datas) {
-                var monsterName = data[0];
                 string str = data[0] + data[4] + data[5] + "【" + data[1] + "】HP" + dic[data[0]].ToString() + "/ﾘｰﾁ" + data[2] + "-" + data[3];
                 System.Console.WriteLine(str);
                 writer_.WriteLine(str);
