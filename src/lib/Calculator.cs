@@ -60,20 +60,20 @@ public class Calculator {
                     List<Int64> hps = new List<Int64>();
 
                     System.IO.StreamReader reader = new System.IO.StreamReader(filePath, System.Text.Encoding.GetEncoding("Shift_JIS"));
-                    Int64 max_size = 0;
-                    Int64 max_hp = 0;
+                    Int64 nearest_size = 0;
+                    Int64 nearest_hp = 0;
                     while (reader.Peek() > -1) {
                         Int64[] values = reader.ReadLine().Split(' ').Select(v => Int64.Parse(v)).ToArray();
                         sizes.Add(values[0]);
                         hps.Add(values[1]);
                         //1750に最も近い値を入れる
-                        if (System.Math.Abs(1750 - max_size) > System.Math.Abs(1750 - values[0])) {
-                            max_size = values[0];
-                            max_hp = values[1];
+                        if (System.Math.Abs(1750 - nearest_size) > System.Math.Abs(1750 - values[0])) {
+                            nearest_size = values[0];
+                            nearest_hp = values[1];
                         }
                     }
                     //実際の濃度を保存
-                    str = filename + " " + max_size.ToString() + " " + max_hp.ToString();
+                    str = filename + " " + nearest_size.ToString() + " " + nearest_hp.ToString();
                     writers[0].WriteLine(str);
 
                     //1つの場合は値そのものを採用
