@@ -37,8 +37,7 @@ public class LeastSquaresMethod {
     double standard_deviation(List<Int64> sizes) {
         double ry = 0;
         foreach (var size in sizes) {
-            var size_ = (double)size;
-            ry += (size_ - mx) * (size_ - mx);
+            ry += (size - mx) * (size - mx);
         }
 
         ry /= sizes.Count();
